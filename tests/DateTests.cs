@@ -8,7 +8,8 @@ public class DateTests
     public static string PersianToday()
     {
         PersianCalendar pc = new PersianCalendar();
-        return pc.GetYear(DateTime.Now) + "/" + pc.GetMonth(DateTime.Now) + "/" + pc.GetDayOfMonth(DateTime.Now);
+        DateTime now = DateTime.Now;
+        return pc.GetYear(now) + "/" + pc.GetMonth(now) + "/" + pc.GetDayOfMonth(now);
     }
 
     [Fact]
