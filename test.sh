@@ -8,4 +8,5 @@ for i in $(seq 300); do
     curl -sf -o /dev/null http://127.0.0.1:8080/home.aspx && break
     sleep 1
 done
+export NTLM_USER_FILE="$PWD/stubs/ntlm-user"
 dotnet test tests

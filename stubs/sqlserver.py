@@ -2,7 +2,7 @@
 # Stand-in for SQL Server, not the real one: listens on 127.0.0.1:1433 and speaks only the part of
 # TDS that bal/BalExe's stored procedure calls use. Every login is accepted. It does the work of the
 # OnlineUser database's procedures (src/OnlineUser/OnlineUser.sql) on visits.txt beside it, one
-# visit a line: date (yyyy-mm-dd) and ip.
+# visit a line: date (yyyy-mm-dd) and ip. Any other procedure gets SQL Server's error 2812.
 import datetime, os, socketserver, struct
 
 VISITS = os.path.join(os.path.dirname(os.path.abspath(__file__)), 'visits.txt')
@@ -58,6 +58,9 @@ def rpc(data):
         return count(today - datetime.timedelta(days=1))
     if proc == 'viweall':
         return count()
+    text = ("Could not find stored procedure '%s'." % proc).encode('utf-16-le')
+    error = struct.pack('<IBBH', 2812, 62, 16, len(text) // 2) + text + b'\x00\x00' + struct.pack('<I', 1)
+    return b'\xaa' + struct.pack('<H', len(error)) + error + done(0xfe, 0x02)
 
 
 class Connection(socketserver.StreamRequestHandler):

@@ -15,13 +15,12 @@ namespace DAL.DALCLASS
             System.Globalization.PersianCalendar pc = new System.Globalization.PersianCalendar();
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             String s = "";
-            // DateTime.Now is read three times, so a call across midnight can mix parts of two
-            // days.
-            sb.Append(pc.GetYear(DateTime.Now));
+            DateTime now = DateTime.Now;
+            sb.Append(pc.GetYear(now));
             sb.Append("/");
-            sb.Append(pc.GetMonth(DateTime.Now));
+            sb.Append(pc.GetMonth(now));
             sb.Append("/");
-            sb.Append(pc.GetDayOfMonth(DateTime.Now));
+            sb.Append(pc.GetDayOfMonth(now));
             s = sb.ToString();
 
             return s;

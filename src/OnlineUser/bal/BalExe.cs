@@ -11,7 +11,7 @@ namespace OnlineUser.bal
 {
     /// <summary>
     /// Runs stored procedures by name through one SqlCon, opening a connection per call and closing
-    /// it afterwards; if the call throws, the connection is left open.
+    /// it afterwards, also when the call throws.
     /// </summary>
     public class BalExe
     {
@@ -32,8 +32,14 @@ namespace OnlineUser.bal
             da.SelectCommand.Connection = con.opencon();
             // Convert.ToInt32 turns a null or DBNull scalar into 0, so a procedure that returns no
             // rows yields 0 rather than an error.
-            g = Convert.ToInt32(da.SelectCommand.ExecuteScalar());
-            con.closecon();
+            try
+            {
+                g = Convert.ToInt32(da.SelectCommand.ExecuteScalar());
+            }
+            finally
+            {
+                con.closecon();
+            }
             return g;
         }
 
@@ -50,8 +56,15 @@ namespace OnlineUser.bal
             da.SelectCommand.CommandType = CommandType.StoredProcedure;
             da.SelectCommand.Parameters.AddRange(pa);
             da.SelectCommand.Connection = con.opencon();
-            int g = Convert.ToInt32(da.SelectCommand.ExecuteScalar());
-            con.closecon();
+            int g;
+            try
+            {
+                g = Convert.ToInt32(da.SelectCommand.ExecuteScalar());
+            }
+            finally
+            {
+                con.closecon();
+            }
             return g;
         }
 
