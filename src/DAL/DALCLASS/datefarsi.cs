@@ -14,16 +14,14 @@ namespace DAL.DALCLASS
         {
             System.Globalization.PersianCalendar pc = new System.Globalization.PersianCalendar();
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
-            String s = "";
             DateTime now = DateTime.Now;
             sb.Append(pc.GetYear(now));
             sb.Append("/");
             sb.Append(pc.GetMonth(now));
             sb.Append("/");
             sb.Append(pc.GetDayOfMonth(now));
-            s = sb.ToString();
 
-            return s;
+            return sb.ToString();
         }
     }
 }
