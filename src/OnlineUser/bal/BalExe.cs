@@ -24,7 +24,7 @@ namespace OnlineUser.bal
 
         public int execute(string procname)
         {
-            int g = -1;
+            int result = -1;
             da = new SqlDataAdapter();
             da.SelectCommand = new SqlCommand();
             da.SelectCommand.CommandText = procname;
@@ -34,13 +34,13 @@ namespace OnlineUser.bal
             // rows yields 0 rather than an error.
             try
             {
-                g = Convert.ToInt32(da.SelectCommand.ExecuteScalar());
+                result = Convert.ToInt32(da.SelectCommand.ExecuteScalar());
             }
             finally
             {
                 con.closecon();
             }
-            return g;
+            return result;
         }
 
         /// <summary>
@@ -56,16 +56,16 @@ namespace OnlineUser.bal
             da.SelectCommand.CommandType = CommandType.StoredProcedure;
             da.SelectCommand.Parameters.AddRange(pa);
             da.SelectCommand.Connection = con.opencon();
-            int g;
+            int result;
             try
             {
-                g = Convert.ToInt32(da.SelectCommand.ExecuteScalar());
+                result = Convert.ToInt32(da.SelectCommand.ExecuteScalar());
             }
             finally
             {
                 con.closecon();
             }
-            return g;
+            return result;
         }
 
 
