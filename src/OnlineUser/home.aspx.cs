@@ -11,19 +11,19 @@ namespace OnlineUser
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            OnlineUserClass x = new OnlineUserClass();
+            OnlineUserClass visitor = new OnlineUserClass();
 
             // The ip is recorded on every page load, postbacks included.
-            x.ip = GetLanIPAddress();
-            x.Insert();
+            visitor.ip = GetLanIPAddress();
+            visitor.Insert();
 
             //Getting the current User count
             onlineuser.InnerText = Application["OnlineUsers"].ToString();
-            yourip.InnerText = x.ip;
+            yourip.InnerText = visitor.ip;
 
-            todayonline.InnerText = x.selectomnlineuseer().ToString();
-            yesterdayonline.InnerText = x.yesterdayonline().ToString();
-            viweall.InnerText = x.viweall().ToString();
+            todayonline.InnerText = visitor.selectomnlineuseer().ToString();
+            yesterdayonline.InnerText = visitor.yesterdayonline().ToString();
+            viweall.InnerText = visitor.viweall().ToString();
 
 
             datef.InnerText = datef.InnerText.settime();
